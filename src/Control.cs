@@ -64,7 +64,9 @@ public class Control : MonoBehaviour {
 	void Update () {
 		// Every frame these flags are applied again, so they decide what is visible. A SetActive
 		// call elsewhere on these objects is overwritten on the next frame.
-		if (mainMenu.activeSelf) {
+		if (backButton == null) {
+			// gameControl destroys back after the 20th shift press.
+		} else if (mainMenu.activeSelf) {
 			backButton.SetActive(false);
 		} else {
 			backButton.SetActive(true);

@@ -13,6 +13,25 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 
+		// As in the engine, a destroyed object equals null, though the reference stays.
+		public static bool operator ==(Object a, Object b) {
+			bool aGone = a is null || a is GameObject { destroyed: true };
+			bool bGone = b is null || b is GameObject { destroyed: true };
+			return aGone || bGone ? aGone && bGone : ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b) {
+			return !(a == b);
+		}
+
+		public override bool Equals(object o) {
+			return ReferenceEquals(this, o);
+		}
+
+		public override int GetHashCode() {
+			return base.GetHashCode();
+		}
+
 		// A destroyed object leaves the scene at once.
 		public static void Destroy(Object o) {
 			if (o is GameObject g) {
@@ -42,6 +61,9 @@ namespace UnityEngine {
 		public string path => transform.parent == null ? name : transform.parent.gameObject.path + "/" + name;
 
 		public void SetActive(bool value) {
+			if (destroyed) {
+				throw new MissingReferenceException("The object " + name + " has been destroyed.");
+			}
 			activeSelf = value;
 		}
 
@@ -79,6 +101,10 @@ namespace UnityEngine {
 		public static GameObject FindGameObjectWithTag(string tag) {
 			return FindGameObjectsWithTag(tag).FirstOrDefault();
 		}
+	}
+
+	public class MissingReferenceException : System.Exception {
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class Component : Object {

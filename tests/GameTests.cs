@@ -335,7 +335,7 @@ public class GameTests {
 		StartGame();
 		Press(19);
 		Assert.NotNull(GameObject.Find("back"));
-		Play("key LeftShift");
+		Play("key LeftShift", "frames 1");
 		Assert.Null(GameObject.Find("back"));
 	}
 
