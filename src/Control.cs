@@ -110,7 +110,7 @@ public class Control : MonoBehaviour {
 }
 
 	void mouseClick(){
-		GetComponent<AudioSource>().volume = (1)*volumeMod;
+		GetComponent<AudioSource>().volume = 1*volumeMod;
 		GetComponent<AudioSource> ().clip = tongueClick;
 		GetComponent<AudioSource>().Play ();
 	}
